@@ -125,14 +125,15 @@ public class Medusa : BaseEntity
     {
         currentHealth -= amount;
         // Health is clamped to 0 only once it goes below zero, so landing exactly on 0 does not
-        // send unlookShoot2.
+        // send unlookShoot2. Defeating her unlocks the player's power 2, so it goes to the
+        // player's machine.
         if (currentHealth < 0)
         {
             currentHealth = 0;
-            Sm.SendMessageToState(MessageConstants.unlookShoot2);
+            ChaseTarget.GetComponent<Player>().Sm.SendMessageToState(MessageConstants.unlookShoot2);
         }
         
-        // Sent on every hit, including the one that clamps health to 0.
+        // Sent to her own machine on every hit, including the one that clamps health to 0.
         Sm.SendMessageToState(MessageConstants.TakeDamageBoss);
     }
 

@@ -56,6 +56,8 @@ public class StateMachineManager<T> : IStateMachineManager<T>
         {
             _current.Leave();
         }
+        // Kept so that ChangeStateToPrevious can go back to it.
+        _previous = _current;
 
         // The flag is cleared at the end of Update. A change made outside Update, as from a
         // coroutine or trigger, stays in effect for the next Update's returned state.
@@ -96,8 +98,8 @@ public class StateMachineManager<T> : IStateMachineManager<T>
 
     public void ChangeStateToPrevious()
     {
-        // _previous is written only by this method, so it stays null unless it is set elsewhere
-        // and this method then returns early.
+        // _previous is null until ChangeState has left a state, and this method then returns
+        // early.
         if (_previous == null || _current == null)
         {
             return;

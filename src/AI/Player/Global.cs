@@ -42,8 +42,8 @@ namespace AI.Player
             case MessageConstants.PlayerShoot4:
                 Manager.GetOwner().Shoot4();
                 break;
-            // Medusa.TakeDamage sends unlookShoot2 when its health drops below zero, and that
-            // arrives here only if this manager gets the message.
+            // Medusa.TakeDamage sends unlookShoot2 to this manager when her health drops below
+            // zero.
             case MessageConstants.unlookShoot1:
                 Manager.GetOwner().unlookShoot1();
                 break;
