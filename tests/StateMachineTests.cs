@@ -31,7 +31,7 @@ public class StateMachineTests
         machine.ChangeState(new TestState());
         var next = new TestState();
 
-        Assert.Equal("[0.0s] Saindo\n[0.0s] Entrando\n", Play.Logs(() => machine.ChangeState(next)).Replace("\r", ""));
+        Assert.Equal("[0.0s] Saindo\n[0.0s] Entrando\n", Play.Logs(() => machine.ChangeState(next)));
         Assert.Same(next, machine.GetCurrentState());
 
         // Chasing's Enter reaches its owner through the manager that Init gave it.
@@ -73,14 +73,14 @@ public class StateMachineTests
             {
                 horus.SetGlobal(new AI.Horus.Global());
                 horus.SetGlobal(new AI.Horus.Global());
-            }).Replace("\r", ""));
+            }));
 
         Play.Frames(12);
         var player = new StateMachineManager<Player>(_scene.Player);
         player.ChangeState(new AI.Player.Runnig());
         player.SetGlobal(new AI.Player.Global());
         Assert.Equal("[1.2s] Player Atirou 2\n[1.2s] Mensagem recebida: PlayerShoot2\n",
-            Play.Logs(() => player.SendMessageToState(MessageConstants.PlayerShoot2)).Replace("\r", ""));
+            Play.Logs(() => player.SendMessageToState(MessageConstants.PlayerShoot2)));
     }
 
     [Fact]
@@ -91,7 +91,7 @@ public class StateMachineTests
         machine.ChangeState(first);
         machine.ChangeState(new TestState());
 
-        Assert.Equal("[0.0s] Saindo\n[0.0s] Entrando\n", Play.Logs(machine.ChangeStateToPrevious).Replace("\r", ""));
+        Assert.Equal("[0.0s] Saindo\n[0.0s] Entrando\n", Play.Logs(machine.ChangeStateToPrevious));
         Assert.Same(first, machine.GetCurrentState());
     }
 }
