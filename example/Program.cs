@@ -36,20 +36,28 @@ public static class Program
             player.transform.position, player.currentHealth, scene.HealthSlider.value, player.fire1.character.coordPosition,
             string.Join(" ", new[] { player.isPower1Realease(), player.isPower2Realease(), player.isPower3Realease(), player.isPower4Realease() }
                 .Select((on, i) => on ? (i + 1).ToString() : "-")),
-            player.Sm == null ? "none" : player.Sm.GetCurrentState().GetName());
+            StateName(player.Sm));
         Console.WriteLine("fire bolts: {0}", Alive("FireBolt(Clone)"));
         Console.WriteLine("poison shots: {0}", Alive("PoisonShot(Clone)"));
         Console.WriteLine("medusa: position {0}, health {1}, state {2}, colour {3}", scene.Medusa.transform.position,
-            scene.Medusa.currentHealth, scene.Medusa.Sm == null ? "none" : scene.Medusa.Sm.GetCurrentState().GetName(),
+            scene.Medusa.currentHealth, StateName(scene.Medusa.Sm),
             ColourName(scene.Medusa.MeshRendererFlag.material.color));
         Console.WriteLine("enemy: position {0}, state {1}, colour {2}", scene.Enemy.transform.position,
-            scene.Enemy.Sm == null ? "none" : scene.Enemy.Sm.GetCurrentState().GetName(), ColourName(scene.Enemy.MeshRendererFlag.material.color));
+            StateName(scene.Enemy.Sm), ColourName(scene.Enemy.MeshRendererFlag.material.color));
         Console.WriteLine("boss bars: {0} shown, summon bar {1}, boss bar {2}",
             scene.BossBars.bossSlider.transform.parent.gameObject.activeInHierarchy ? "boss bar" : "summon bar",
             scene.BossBars.bossSpawnSlider.value, scene.BossBars.bossSlider.value);
         Console.WriteLine("staff powers lit: {0}", string.Join(" ", scene.Staff.transform.Cast<Transform>()
             .Where(t => t.gameObject.activeInHierarchy).Select(t => t.name).DefaultIfEmpty("none")));
         Console.WriteLine("camera: {0}; walker: {1}", scene.Camera.position, scene.Walker.position);
+    }
+
+    /// <summary>
+    /// The current state's name, or none before the machine's first frame.
+    /// </summary>
+    private static string StateName<T>(IStateMachineManager<T> machine)
+    {
+        return machine == null ? "none" : machine.GetCurrentState().GetName();
     }
 
     private static string Alive(string name)
