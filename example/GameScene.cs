@@ -22,11 +22,6 @@ public class GameScene
     public static GameScene Build()
     {
         Host.Clear();
-        // A new run of the game starts with no handlers on MailMan.
-        foreach (var field in typeof(MailMan).GetFields())
-        {
-            field.SetValue(null, null);
-        }
 
         var scene = new GameScene();
         scene.FireBolt = Prefab("FireBolt", "PlayerBullet", 0.5f, false);

@@ -22,8 +22,8 @@ public class CharacterAnimation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // All run and facing flags are cleared each frame. Only the flags set again below survive,
-        // so the Animator sees a single frame's state.
+        // All run and facing flags are cleared each frame and set again below from the held keys
+        // and the last facing.
         anim.SetBool("runLeft", false);
         anim.SetBool("runRight", false);
         anim.SetBool("runDown", false);
@@ -38,6 +38,11 @@ public class CharacterAnimation : MonoBehaviour {
         // that direction() has just updated.
         direction();
         checkCoords();
+        checkIdle();
+        anim.SetBool("facingLeft", leftFace);
+        anim.SetBool("facingRight", rightFace);
+        anim.SetBool("facingDown", downFace);
+        anim.SetBool("facingUp", upFace);
 
         // The parent is mirrored on X to face east or west. Mathf.Abs keeps the magnitude, so a
         // scale of 2 becomes -2 for Leste and 2 for Oeste.

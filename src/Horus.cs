@@ -21,9 +21,13 @@ public class Horus : BaseEntity
         _sm.ChangeState(new AI.Horus.Idle());
         _sm.SetGlobal(new AI.Horus.Global());
 
-        // The handler is never removed in the code here, so the static event keeps a reference to
-        // this object.
+        // The handler is removed when this object is destroyed.
         MailMan.TestEvent += OnTestEvent;
+    }
+
+    void OnDestroy()
+    {
+        MailMan.TestEvent -= OnTestEvent;
     }
 
     // Use this for initialization
@@ -42,12 +46,10 @@ public class Horus : BaseEntity
     }
 
     /// <summary>
-    /// The global state is called twice before the current state, so each message reaches it two
-    /// times.
+    /// The global state gets each message before the current state.
     /// </summary>
     public void HandleMessage(MessageConstants msgTypeId)
     {
-        _sm.GetGlobal().ReceiveMessage(msgTypeId);
         _sm.GetGlobal().ReceiveMessage(msgTypeId);
         _sm.GetCurrentState().ReceiveMessage(msgTypeId);
     }

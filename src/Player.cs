@@ -40,13 +40,41 @@ public class Player : BaseEntity
     {
         // These handlers are added in Awake but Sm is created only in Start. A key event arriving
         // between the two would hit a null Sm.
-        MailMan.ZKeyDownEvent += () => { Sm.SendMessageToState(MessageConstants.PlayerShoot1); };
-        MailMan.XKeyDownEvent += () => { Sm.SendMessageToState(MessageConstants.PlayerShoot2); };
-        MailMan.CKeyDownEvent += () => { Sm.SendMessageToState(MessageConstants.PlayerShoot3); };
-        MailMan.VKeyDownEvent += () => { Sm.SendMessageToState(MessageConstants.PlayerShoot4); };
+        MailMan.ZKeyDownEvent += OnZKeyDown;
+        MailMan.XKeyDownEvent += OnXKeyDown;
+        MailMan.CKeyDownEvent += OnCKeyDown;
+        MailMan.VKeyDownEvent += OnVKeyDown;
 
         _animator = transform.GetComponentInChildren<Animator>();
         _charAnim = transform.GetComponentInChildren<CharacterAnimation>();
+    }
+
+    void OnDestroy()
+    {
+        MailMan.ZKeyDownEvent -= OnZKeyDown;
+        MailMan.XKeyDownEvent -= OnXKeyDown;
+        MailMan.CKeyDownEvent -= OnCKeyDown;
+        MailMan.VKeyDownEvent -= OnVKeyDown;
+    }
+
+    void OnZKeyDown()
+    {
+        Sm.SendMessageToState(MessageConstants.PlayerShoot1);
+    }
+
+    void OnXKeyDown()
+    {
+        Sm.SendMessageToState(MessageConstants.PlayerShoot2);
+    }
+
+    void OnCKeyDown()
+    {
+        Sm.SendMessageToState(MessageConstants.PlayerShoot3);
+    }
+
+    void OnVKeyDown()
+    {
+        Sm.SendMessageToState(MessageConstants.PlayerShoot4);
     }
 
     void Start()

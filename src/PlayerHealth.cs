@@ -8,16 +8,25 @@ public class PlayerHealth : MonoBehaviour
 {
     public PlayerHealth() { }
 
+    private System.Action _showHealth;
+
     void Start()
     {
         var healthSlider = GameObject.Find("healthSlider").GetComponent<Slider>();
         var player = GameObject.Find("Player").GetComponent<Player>();
 
-        // The lambdas hold the slider and player they found; they are never removed, so they still
-        // fire after this object is destroyed.
-        MailMan.TakeDamagePlayerEvent += () => healthSlider.value = player.currentHealth;
-        MailMan.HealPlayerEvent += () => healthSlider.value = player.currentHealth;
+        // The handler holds the slider and player it found, and is removed when this object is
+        // destroyed.
+        _showHealth = () => healthSlider.value = player.currentHealth;
+        MailMan.TakeDamagePlayerEvent += _showHealth;
+        MailMan.HealPlayerEvent += _showHealth;
 
+    }
+
+    void OnDestroy()
+    {
+        MailMan.TakeDamagePlayerEvent -= _showHealth;
+        MailMan.HealPlayerEvent -= _showHealth;
     }
 
 }

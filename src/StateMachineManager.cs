@@ -59,8 +59,8 @@ public class StateMachineManager<T> : IStateMachineManager<T>
         // Kept so that ChangeStateToPrevious can go back to it.
         _previous = _current;
 
-        // The flag is cleared at the end of Update. A change made outside Update, as from a
-        // coroutine or trigger, stays in effect for the next Update's returned state.
+        // The flag is cleared at the start of Update, so a change made outside Update, as from a
+        // coroutine or trigger, does not hold back the next Update's returned state.
         _ignoreThisFrame = true;
 
         _current = nextState;
@@ -78,6 +78,7 @@ public class StateMachineManager<T> : IStateMachineManager<T>
 
     public void Update()
     {
+        _ignoreThisFrame = false;
         // A state must be set before the first Update; there is no null check here.
         var nextState = _current.Process();
 
@@ -88,12 +89,11 @@ public class StateMachineManager<T> : IStateMachineManager<T>
             ChangeState(nextState);
         }
 
+        // The global state runs after any change has been made, on every frame.
         if (_global != null)
         {
             _global.Process();
         }
-        // The global state runs after any change has been made, on every frame.
-        _ignoreThisFrame = false;
     }
 
     public void ChangeStateToPrevious()

@@ -46,6 +46,12 @@ public class JobTests
 
         Play.Frames(50);
         Assert.Empty(Alive("FireBolt(Clone)"));
+
+        // After a reload, the keys reach the new player alone.
+        GameScene.Build();
+        Play.Frames(25);
+        Play.Frames(1, "z");
+        Assert.Single(Alive("FireBolt(Clone)"));
     }
 
     [Fact]
@@ -63,6 +69,11 @@ public class JobTests
 
         _scene.Player.TakeDamage(150);
         Assert.Equal(0, _scene.Player.currentHealth);
+
+        // After a reload, only the new health UI keeps a handler.
+        GameScene.Build();
+        Play.Frames(1);
+        Assert.Single(MailMan.HealPlayerEvent.GetInvocationList());
     }
 
     [Fact]
@@ -76,7 +87,10 @@ public class JobTests
     public void ArrowKeysTurnTheFacingAndMirrorThePlayer()
     {
         var character = _scene.Player.fire1.character;
-        Press("right", 1);
+        Play.Frames(3, "right");
+        Assert.True(character.anim.GetBool("runRight"));
+        Play.Frames(2);
+        Assert.False(character.anim.GetBool("runRight"));
         Assert.Equal(CharacterAnimation.Coordenadas.Leste, character.coordPosition);
         Assert.True(_scene.Player.transform.localScale.x < 0);
         Assert.True(character.anim.GetBool("facingRight"));

@@ -48,9 +48,7 @@ public class StateMachineTests
         var next = new TestState();
         var handing = new Handing(next);
         machine.ChangeState(handing);
-        // A change made outside Update holds through the next Update.
-        machine.Update();
-        Assert.Same(handing, machine.GetCurrentState());
+        // A change made outside Update does not hold back the next Update's returned state.
         machine.Update();
         Assert.Same(next, machine.GetCurrentState());
 

@@ -23,6 +23,11 @@ namespace AI.SimpleEnemy
         public override IState<global::SimpleEnemy> Process()
         {
             Look();
+            // Once Look has handed over to Searching, the enemy neither chases nor attacks.
+            if (Manager.GetCurrentState() != this)
+            {
+                return this;
+            }
             Chase();
             Attack();
 
@@ -55,8 +60,6 @@ namespace AI.SimpleEnemy
                     Manager.GetOwner().SightRange) || !hit.collider.CompareTag("Player"))
             {
                 Manager.ChangeState(new Searching());
-                // This return leaves only Look, so Chase and Attack still run on the frame the
-                // state changes.
                 return;
             }
         }
