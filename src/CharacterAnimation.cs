@@ -22,17 +22,12 @@ public class CharacterAnimation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // All run and facing flags are cleared each frame and set again below from the held keys
-        // and the last facing.
+        // The run flags are cleared each frame and set again below from the held keys; the facing
+        // flags are set below from the last facing.
         anim.SetBool("runLeft", false);
         anim.SetBool("runRight", false);
         anim.SetBool("runDown", false);
         anim.SetBool("runUp", false);
-
-        anim.SetBool("facingLeft", false);
-        anim.SetBool("facingRight", false);
-        anim.SetBool("facingDown", false);
-        anim.SetBool("facingUp", false);
 
         // direction() must run before checkCoords(), because the facing is derived from the flags
         // that direction() has just updated.
