@@ -43,13 +43,6 @@ public class Fire1 : MonoBehaviour {
                 y = 90;
                 break;
         }
-        // dif is computed but never used.
-        float dif;
-        if (z == 1 || z == -1)
-            dif = 3.3f;
-        else
-            dif = 0;
-
         // The bolt spawns one unit above this object's position.
         GameObject projectMonitorando = (GameObject)Instantiate(fireBolt, new Vector3(transform.position.x, transform.position.y + 1.0f, transform.position.z), Quaternion.identity);
         // A Rigidbody is added only when the prefab has none. It is set up without gravity or spin
@@ -64,7 +57,7 @@ public class Fire1 : MonoBehaviour {
         }
         // y holds the yaw in degrees. For example, Oeste gives 270, which turns the bolt toward
         // -X.
-        projectMonitorando.transform.rotation = Quaternion.Euler(0f, (float)y, 0f);
+        projectMonitorando.transform.rotation = Quaternion.Euler(0f, y, 0f);
         StartCoroutine(destroyParticleOnTimeEnded(projectMonitorando, x, y, z));
     }
 
