@@ -42,9 +42,7 @@ public class StafManager : MonoBehaviour {
         {
             if (g.gameObject.name.Equals("power1") && !g.gameObject.activeInHierarchy)
             {
-                GameObject a = g.gameObject;
-                a.SetActive(true);
-                    
+                g.gameObject.SetActive(true);
             }
         }
     }
@@ -56,8 +54,7 @@ public class StafManager : MonoBehaviour {
         {
             if (g.gameObject.name.Equals("power2") && !g.gameObject.activeInHierarchy)
             {
-                GameObject a = g.gameObject;
-                a.SetActive(true);                
+                g.gameObject.SetActive(true);
             }
         }
     }
@@ -69,8 +66,7 @@ public class StafManager : MonoBehaviour {
         {
             if (g.gameObject.name.Equals("power3") && !g.gameObject.activeInHierarchy )
             {
-                GameObject a = g.gameObject;
-                a.SetActive(true);
+                g.gameObject.SetActive(true);
             }
         }
     }
