@@ -46,11 +46,10 @@ namespace AI.SimpleEnemy
         private void Look()
         {
             RaycastHit hit;
-            bool rayHit = Physics.Raycast(Manager.GetOwner().Eyes.transform.position,
-                Manager.GetOwner().Eyes.transform.forward, out hit, Manager.GetOwner().SightRange);
-
             // Only a first hit tagged Player counts; a wall in between blocks detection.
-            if (!rayHit || !hit.collider.CompareTag("Player"))
+            if (!Physics.Raycast(Manager.GetOwner().Eyes.transform.position,
+                    Manager.GetOwner().Eyes.transform.forward, out hit, Manager.GetOwner().SightRange) ||
+                !hit.collider.CompareTag("Player"))
             {
                 return;
             }
