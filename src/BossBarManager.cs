@@ -47,8 +47,7 @@ public class BossBarManager : MonoBehaviour
     {
         currentCount = 0;
         bossSpawnSlider.transform.parent.gameObject.SetActive(false);
-        // Health is reset to 1000 directly, not to maxBossHealth.
-        currentHealthBoss = 1000;
+        currentHealthBoss = maxBossHealth;
         bossSlider.transform.parent.gameObject.SetActive(true);
         bossSpawnSlider.value = currentCount;
         bossSlider.value = currentHealthBoss;
@@ -57,7 +56,7 @@ public class BossBarManager : MonoBehaviour
     void BossDefeated()
     {
         // After a defeat, health is reset so the next summon starts full.
-        currentHealthBoss = 1000;
+        currentHealthBoss = maxBossHealth;
         bossSlider.transform.parent.gameObject.SetActive(false);
         currentCount = 0;
         bossSpawnSlider.transform.parent.gameObject.SetActive(true);
