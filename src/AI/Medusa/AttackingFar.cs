@@ -54,13 +54,13 @@ namespace AI.Medusa
         private void Look()
         {
             var eyePosition = Manager.GetOwner().Eyes.transform.position;
-            var toTarget = Manager.GetOwner().ChaseTarget.position;
+            var targetPosition = Manager.GetOwner().ChaseTarget.position;
 
             RaycastHit hit;
 
             // Offset raises the aim point on the target. With the default offset of (0, .5, 0) the
             // ray aims half a unit above the player's pivot.
-            var direction = toTarget + Manager.GetOwner().Offset - eyePosition;
+            var direction = targetPosition + Manager.GetOwner().Offset - eyePosition;
             // If the ray reaches no collider within FarAttackMaxRange, or the first hit is not
             // tagged Player, Medusa goes back to chasing.
             if (!Physics.Raycast(Manager.GetOwner().Eyes.transform.position, direction, out hit,
@@ -75,7 +75,7 @@ namespace AI.Medusa
 
             // Rotation still runs after a state change this frame, because ChangeState does not
             // end this method.
-            var targetRotation = Quaternion.LookRotation(toTarget - eyePosition);
+            var targetRotation = Quaternion.LookRotation(targetPosition - eyePosition);
             // Roda de forma suave
             Manager.GetOwner().transform.rotation = Quaternion.RotateTowards(Manager.GetOwner().transform.rotation, targetRotation, Time.deltaTime * 100);
         }

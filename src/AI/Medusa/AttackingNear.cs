@@ -47,11 +47,11 @@ namespace AI.Medusa
         private void Look()
         {
             var eyePosition = Manager.GetOwner().Eyes.transform.position;
-            var toTarget = Manager.GetOwner().ChaseTarget.position;
+            var targetPosition = Manager.GetOwner().ChaseTarget.position;
 
             RaycastHit hit;
 
-            var direction = toTarget + Manager.GetOwner().Offset - eyePosition;
+            var direction = targetPosition + Manager.GetOwner().Offset - eyePosition;
             // The ray length is NearAttackMinRange, 5 by default. A player seen beyond that, or
             // blocked from view, sends Medusa back to AttackingFar.
             if (!Physics.Raycast(Manager.GetOwner().Eyes.transform.position, direction, out hit,
@@ -63,7 +63,7 @@ namespace AI.Medusa
 
             // Turns at up to 100 degrees per second toward the player, measured from the eyes and
             // without the offset.
-            var targetRotation = Quaternion.LookRotation(toTarget - eyePosition);
+            var targetRotation = Quaternion.LookRotation(targetPosition - eyePosition);
             // Roda de forma suave
             Manager.GetOwner().transform.rotation = Quaternion.RotateTowards(Manager.GetOwner().transform.rotation, targetRotation, Time.deltaTime * 100);
         }
