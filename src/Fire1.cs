@@ -67,14 +67,14 @@ public class Fire1 : MonoBehaviour {
     /// </summary>
     public IEnumerator destroyParticleOnTimeEnded(GameObject projectMonitorando, int x, int y, int z)
     {
-        float timeToDashAgain = 0f;
+        float timeAlive = 0f;
         bool destroy = false;
         while (!destroy)
         {
-            timeToDashAgain += Time.deltaTime;
+            timeAlive += Time.deltaTime;
 
             
-            if (timeToDashAgain > TimerToDashNear)
+            if (timeAlive > TimerToDashNear)
             {
                 destroy = true;
                 Destroy(projectMonitorando);

@@ -37,7 +37,7 @@ public class FireFar : MonoBehaviour
 
     public IEnumerator destroyParticleOnTimeEnded(GameObject projectMonitorando)
     {
-        float timeToDashAgain = 0f;
+        float timeAlive = 0f;
         var destroy = false;
         while (!destroy)
         {
@@ -53,10 +53,10 @@ public class FireFar : MonoBehaviour
             // while its rotation stays identity.
             projectMonitorando.transform.Translate(direction.x * Time.deltaTime * power, 0f, direction.z * Time.deltaTime * power);
 
-            timeToDashAgain += Time.deltaTime;
+            timeAlive += Time.deltaTime;
             // Each projectile lives a little over TimerToDashNear seconds, 3 by default, and is
             // then destroyed.
-            if (timeToDashAgain > TimerToDashNear)
+            if (timeAlive > TimerToDashNear)
             {
                 destroy = true;
                 Destroy(projectMonitorando);
