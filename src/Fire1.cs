@@ -44,12 +44,12 @@ public class Fire1 : MonoBehaviour {
                 break;
         }
         // The bolt spawns one unit above this object's position.
-        GameObject projectMonitorando = (GameObject)Instantiate(fireBolt, new Vector3(transform.position.x, transform.position.y + 1.0f, transform.position.z), Quaternion.identity);
+        GameObject projetilMonitorando = (GameObject)Instantiate(fireBolt, new Vector3(transform.position.x, transform.position.y + 1.0f, transform.position.z), Quaternion.identity);
         // A Rigidbody is added only when the prefab has none. It is set up without gravity or spin
         // so that it does not fall or tumble.
-        if (!projectMonitorando.GetComponent<Rigidbody>())
+        if (!projetilMonitorando.GetComponent<Rigidbody>())
         {
-            Rigidbody rigTemp = projectMonitorando.AddComponent<Rigidbody>();
+            Rigidbody rigTemp = projetilMonitorando.AddComponent<Rigidbody>();
             rigTemp.useGravity = false;
             rigTemp.freezeRotation = true;
             rigTemp.angularDrag = 0;
@@ -57,15 +57,15 @@ public class Fire1 : MonoBehaviour {
         }
         // y holds the yaw in degrees. For example, Oeste gives 270, which turns the bolt toward
         // -X.
-        projectMonitorando.transform.rotation = Quaternion.Euler(0f, y, 0f);
-        StartCoroutine(destroyParticleOnTimeEnded(projectMonitorando, x, y, z));
+        projetilMonitorando.transform.rotation = Quaternion.Euler(0f, y, 0f);
+        StartCoroutine(destroyParticleOnTimeEnded(projetilMonitorando, x, y, z));
     }
 
     /// <summary>
     /// The time is accumulated per frame, so with TimerToDashNear = 5 the bolt is destroyed on the
     /// first frame after 5 s. The x and z arguments are unused.
     /// </summary>
-    public IEnumerator destroyParticleOnTimeEnded(GameObject projectMonitorando, int x, int y, int z)
+    public IEnumerator destroyParticleOnTimeEnded(GameObject projetilMonitorando, int x, int y, int z)
     {
         float timeAlive = 0f;
         bool destroy = false;
@@ -77,7 +77,7 @@ public class Fire1 : MonoBehaviour {
             if (timeAlive > TimerToDashNear)
             {
                 destroy = true;
-                Destroy(projectMonitorando);
+                Destroy(projetilMonitorando);
             }
             yield return new WaitForEndOfFrame();
         }

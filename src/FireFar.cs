@@ -35,7 +35,7 @@ public class FireFar : MonoBehaviour
         }
     }
 
-    public IEnumerator destroyParticleOnTimeEnded(GameObject projectMonitorando)
+    public IEnumerator destroyParticleOnTimeEnded(GameObject projetilMonitorando)
     {
         float timeAlive = 0f;
         var destroy = false;
@@ -51,7 +51,7 @@ public class FireFar : MonoBehaviour
             direction.y = 0;
             // Translate works in the projectile's local space, which matches world space only
             // while its rotation stays identity.
-            projectMonitorando.transform.Translate(direction.x * Time.deltaTime * power, 0f, direction.z * Time.deltaTime * power);
+            projetilMonitorando.transform.Translate(direction.x * Time.deltaTime * power, 0f, direction.z * Time.deltaTime * power);
 
             timeAlive += Time.deltaTime;
             // Each projectile lives a little over TimerToDashNear seconds, 3 by default, and is
@@ -59,7 +59,7 @@ public class FireFar : MonoBehaviour
             if (timeAlive > TimerToDashNear)
             {
                 destroy = true;
-                Destroy(projectMonitorando);
+                Destroy(projetilMonitorando);
             }
             yield return new WaitForEndOfFrame();
         }
